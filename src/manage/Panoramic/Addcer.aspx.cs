@@ -17,7 +17,7 @@ public partial class manage_Panoramic_Addcer : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         admin.CheckIsLogin();
-        if (System.Web.HttpContext.Current.Request.Url.Host != "www.evretix.cn")
+        if (System.Web.HttpContext.Current.Request.Url.Host != "www.license-center.example")
         {
             Response.Write("您没有权限访问此文件!");
             Response.End();
