@@ -55,6 +55,7 @@ public class SiteCollection : ICollectionFixture<Site>
 // Drives the pages as a web browser does: cookies kept, redirects followed, forms posted back.
 public sealed class Browser
 {
+    const string Tag = "(?:[^>\"]|\"[^\"]*\")*>";
     readonly HttpClient http;
     public string Html = "";
     public Uri Url;
@@ -91,7 +92,7 @@ public sealed class Browser
     public string Post(string button, params (string Name, string Value)[] fields)
     {
         var form = new List<KeyValuePair<string, string>>();
-        foreach (Match input in Regex.Matches(Html, "<input[^>]*>"))
+        foreach (Match input in Regex.Matches(Html, "<input" + Tag))
         {
             var a = Attributes(input.Value);
             string type = a.GetValueOrDefault("type", "text");
@@ -102,7 +103,7 @@ public sealed class Browser
         }
         foreach (Match select in Regex.Matches(Html, "<select([^>]*)>(.*?)</select>", RegexOptions.Singleline))
         {
-            var options = Regex.Matches(select.Groups[2].Value, "<option[^>]*>").Select(o => Attributes(o.Value)).ToList();
+            var options = Regex.Matches(select.Groups[2].Value, "<option" + Tag).Select(o => Attributes(o.Value)).ToList();
             var chosen = options.Where(o => o.ContainsKey("selected")).ToList();
             if (chosen.Count == 0 && options.Count > 0 && !select.Groups[1].Value.Contains("multiple"))
             {
@@ -129,10 +130,11 @@ public sealed class Browser
         return Post("Button1", ("AdminName", "admin"), ("Password", "admin888"));
     }
 
-    // The decoded href of the first link whose address matches the pattern.
+    // The address of the page's first link whose decoded href matches the pattern.
     public string Link(string pattern)
     {
-        return Regex.Matches(Html, "href=\"([^\"]*)\"").Select(m => WebUtility.HtmlDecode(m.Groups[1].Value)).First(h => Regex.IsMatch(h, pattern));
+        string href = Regex.Matches(Html, "href=\"([^\"]*)\"").Select(m => WebUtility.HtmlDecode(m.Groups[1].Value)).First(h => Regex.IsMatch(h, pattern));
+        return new Uri(Url, href).ToString();
     }
 
     string Read(HttpResponseMessage response)
