@@ -15,7 +15,7 @@ public class MusicTests
     }
 
     // Adds a track on AddMusic and returns its id from MusicManage's edit link.
-    public static string AddTrack(Browser admin, string name, bool enabled)
+    string AddTrack(string name, bool enabled)
     {
         admin.Get("AddMusic.aspx");
         admin.Post("Button1", ("musicname", name), ("musicurl", "/music/" + name + ".mp3"), ("IsTrue", enabled ? "on" : null));
@@ -27,7 +27,7 @@ public class MusicTests
     [Fact]
     public void TrackIsAddedEditedAndDeleted()
     {
-        string id = AddTrack(admin, "song-one", true);
+        string id = AddTrack("song-one", true);
         Assert.Contains("/music/song-one.mp3", admin.Html);
 
         admin.Get("AddMusic.aspx?menu=edit&id=" + id);
@@ -45,8 +45,8 @@ public class MusicTests
     [Fact]
     public void SelectMusicListsEnabledTracksAndHandsTheTickedOnesOn()
     {
-        AddTrack(admin, "pick-on", true);
-        AddTrack(admin, "pick-off", false);
+        AddTrack("pick-on", true);
+        AddTrack("pick-off", false);
         admin.Get("SelectMusic.aspx");
         Assert.Contains("value=\"pick-on||/music/pick-on.mp3\"", admin.Html);
         Assert.DoesNotContain("pick-off", admin.Html);
@@ -58,8 +58,8 @@ public class MusicTests
     [Fact]
     public void PageSizeSplitsTheList()
     {
-        AddTrack(admin, "page-a", true);
-        AddTrack(admin, "page-b", true);
+        AddTrack("page-a", true);
+        AddTrack("page-b", true);
         admin.Get("MusicManage.aspx");
         admin.Post(null, ("__EVENTTARGET", "txtPage"), ("txtPage", "1"));
         int all = int.Parse(Regex.Match(admin.Html, "id=\"Allnum\">(\\d+)").Groups[1].Value);
@@ -74,7 +74,7 @@ public class MusicTests
     [Fact]
     public void VisitorDeletesNothing()
     {
-        string id = AddTrack(admin, "keep-me", true);
+        string id = AddTrack("keep-me", true);
         var visitor = new Browser(site);
         visitor.Get("MusicManage.aspx?menu=delete&id=" + id);
         Assert.EndsWith("/manage/Login.aspx", visitor.Url.AbsolutePath);
