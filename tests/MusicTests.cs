@@ -39,20 +39,23 @@ public class MusicTests
         Assert.DoesNotContain("song-one<", admin.Html);
 
         admin.Get("MusicManage.aspx?txtPage=1000&menu=delete&id=" + id);
+        Assert.Contains("song-renamed", admin.Html);
+        admin.Get(admin.Link("menu=delete&id=" + id + "&"));
+        admin.Get("MusicManage.aspx?txtPage=1000");
         Assert.DoesNotContain("song-renamed", admin.Html);
     }
 
     [Fact]
     public void SelectMusicListsEnabledTracksAndHandsTheTickedOnesOn()
     {
-        AddTrack("pick-on", true);
+        AddTrack("pick \"on\"", true);
         AddTrack("pick-off", false);
         admin.Get("SelectMusic.aspx");
-        Assert.Contains("value=\"pick-on||/music/pick-on.mp3\"", admin.Html);
+        Assert.Contains("value=\"pick &quot;on&quot;||/music/pick &quot;on&quot;.mp3\"", admin.Html);
         Assert.DoesNotContain("pick-off", admin.Html);
 
-        admin.Post("Button2", ("Item", "pick-on||/music/pick-on.mp3"));
-        Assert.Contains("GotoWirte('pick-on||/music/pick-on.mp3')", admin.Html);
+        admin.Post("Button2", ("Item", "pick \"on\"||/music/pick \"on\".mp3"));
+        Assert.Contains("GotoWirte('pick \\\"on\\\"||/music/pick \\\"on\\\".mp3')", admin.Html);
     }
 
     [Fact]

@@ -24,5 +24,9 @@ public class SiteTests
         browser.Post("Button1", ("AdminName", "admin"), ("Password", "admin888"));
         Assert.EndsWith("/manage/Panoramic/PanoramicGuide.aspx", browser.Url.AbsolutePath);
         Assert.Contains("全景模块使用向导", browser.Html);
+
+        var direct = new Browser(site);
+        direct.SignIn();
+        Assert.EndsWith("/manage/Panoramic/PanoramicGuide.aspx", direct.Url.AbsolutePath);
     }
 }

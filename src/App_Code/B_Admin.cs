@@ -17,5 +17,17 @@ namespace EvreTix.BLL
                 context.Response.Redirect(FormsAuthentication.LoginUrl + "?ReturnUrl=" + HttpUtility.UrlEncode(context.Request.RawUrl), true);
             }
         }
+        /// <summary>
+        /// 本次会话的操作令牌: 删除链接带着它, 别的网站引来的请求没有它
+        /// </summary>
+        public string GetToken()
+        {
+            HttpContext context = HttpContext.Current;
+            if (context.Session["token"] == null)
+            {
+                context.Session["token"] = Guid.NewGuid().ToString("N");
+            }
+            return (string)context.Session["token"];
+        }
     }
 }

@@ -9,6 +9,12 @@ public partial class manage_Login : System.Web.UI.Page
     {
         if (FormsAuthentication.Authenticate(AdminName.Text, Password.Text))
         {
+            // 直接打开的登录页没有ReturnUrl: Mono的RedirectFromLoginPage这时不用web.config的defaultUrl, 所以自己转过去
+            if (Request.QueryString["ReturnUrl"] == null)
+            {
+                FormsAuthentication.SetAuthCookie(AdminName.Text, false);
+                Response.Redirect(FormsAuthentication.DefaultUrl);
+            }
             FormsAuthentication.RedirectFromLoginPage(AdminName.Text, false);
         }
         else

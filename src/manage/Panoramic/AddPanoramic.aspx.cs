@@ -51,7 +51,7 @@ public partial class manage_Panoramic_AddPanoramic : System.Web.UI.Page
                         string data = attribarriary1[0];
                         string[] attribarriary3 = data.Split(new string[] { "<ScanName>" }, StringSplitOptions.None);
                         string[] attribarriary4 = attribarriary3[1].Split(new string[] { "</ScanName>" }, StringSplitOptions.None);
-                        ListItem item = new ListItem(attribarriary4[0], data);
+                        ListItem item = new ListItem(HttpUtility.HtmlDecode(attribarriary4[0]), data);
                         item.Selected = true;
                         PanoramicViewList_View.Items.Add(item);
                     }
@@ -89,7 +89,10 @@ public partial class manage_Panoramic_AddPanoramic : System.Web.UI.Page
             model = dpll.GetSelect(DataConverter.CLng(id));
 
         }
-        model.Addtime = System.DateTime.Now;
+        else
+        {
+            model.Addtime = System.DateTime.Now;
+        }
         model.Istrue = 1;
         model.OrderBy = 0;
         model.PanoramicName = PanoramicName.Text;
@@ -103,18 +106,18 @@ public partial class manage_Panoramic_AddPanoramic : System.Web.UI.Page
                 foreach (string str in music.Split(','))
                 {
                     string[] arrstr = str.Split(new string[] { "||" }, StringSplitOptions.None);
-                    panostr.AppendLine("<music_url name=\"" + arrstr[0] + "\">" + arrstr[1] + "</music_url>");
+                    panostr.AppendLine("<music_url name=\"" + System.Security.SecurityElement.Escape(arrstr[0]) + "\">" + System.Security.SecurityElement.Escape(arrstr[1]) + "</music_url>");
                 }
             }
             else
             {
                 string[] arrstr = music.Split(new string[] { "||" }, StringSplitOptions.None);
-                panostr.AppendLine("<music_url name=\"" + arrstr[0] + "\">" + arrstr[1] + "</music_url>");
+                panostr.AppendLine("<music_url name=\"" + System.Security.SecurityElement.Escape(arrstr[0]) + "\">" + System.Security.SecurityElement.Escape(arrstr[1]) + "</music_url>");
             }
         }
         panostr.AppendLine("</musiclist>");
         string view = Request.Form["PanoramicViewList_View"];
-        string[] arrview = view.Split(',');
+        string[] arrview = view == null ? new string[0] : Request.Form.GetValues("PanoramicViewList_View");
         for (int i = 0; i < arrview.Length; i++)
         {
             string scan = arrview[i];

@@ -180,13 +180,13 @@ public partial class manage_Panoramic_Managecer : System.Web.UI.Page
             objPds1.DataSource = Cll;
             objPds1.PageSize = 20;
             objPds1.AllowPaging = true;
-            if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+            if (DataConverter.CLng(Request.QueryString["txtPage"]) > 0)
             {
-                objPds1.PageSize = Convert.ToInt32(Request.QueryString["txtPage"]);
+                objPds1.PageSize = DataConverter.CLng(Request.QueryString["txtPage"]);
             }
-            if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+            if (DataConverter.CLng(Request.Form["txtPage"]) > 0)
             {
-                objPds1.PageSize = Convert.ToInt32(Request.Form["txtPage"]);
+                objPds1.PageSize = DataConverter.CLng(Request.Form["txtPage"]);
             }
             objPds1.CurrentPageIndex = Currentpage - 1;
             Repeater1.DataSource = objPds1;

@@ -19,7 +19,7 @@
                         <td><%# Eval("IsTrue").ToString() == "1" ? "是" : "否" %></td>
                         <td><%# Eval("AddTime") %></td>
                         <td><a href="AddMusic.aspx?menu=edit&amp;id=<%# Eval("id") %>">修改</a>
-                            <a href="?menu=delete&amp;id=<%# Eval("id") %>" onclick="return confirm('确定删除?');">删除</a></td>
+                            <a href="?menu=delete&amp;id=<%# Eval("id") %>&amp;token=<%# admin.GetToken() %>" onclick="return confirm('确定删除?');">删除</a></td>
                     </tr>
                 </ItemTemplate>
             </asp:Repeater>

@@ -19,7 +19,7 @@ public partial class manage_Panoramic_MusicManage : System.Web.UI.Page
         if (Request.QueryString["menu"] != null)
         {
             string menu = Request.QueryString["menu"];
-            if (menu == "delete")
+            if (menu == "delete" && Request.QueryString["token"] == admin.GetToken())
             {
                 int id = DataConverter.CLng(Request.QueryString["id"]);
                 music.DeleteByGroupID(id);
@@ -52,13 +52,13 @@ public partial class manage_Panoramic_MusicManage : System.Web.UI.Page
         Cll.DefaultView.Sort = order;
         objPds1.DataSource = Cll.DefaultView;
         objPds1.AllowPaging = true;
-        if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+        if (DataConverter.CLng(Request.QueryString["txtPage"]) > 0)
         {
-            objPds1.PageSize = Convert.ToInt32(Request.QueryString["txtPage"]);
+            objPds1.PageSize = DataConverter.CLng(Request.QueryString["txtPage"]);
         }
-        if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+        if (DataConverter.CLng(Request.Form["txtPage"]) > 0)
         {
-            objPds1.PageSize = Convert.ToInt32(Request.Form["txtPage"]);
+            objPds1.PageSize = DataConverter.CLng(Request.Form["txtPage"]);
         }
         objPds1.CurrentPageIndex = Currentpage - 1;
         Repeater1.DataSource = objPds1;
@@ -94,8 +94,9 @@ public partial class manage_Panoramic_MusicManage : System.Web.UI.Page
         Nowpage.Text = currentpageindex.ToString();
         PageSize.Text = pagecount.ToString();
         txtPage.Text = objPds1.PageSize.ToString();
-        if (!this.Page.IsPostBack)
+        if (!this.Page.IsPostBack || this.DropDownList1.Items.Count != pagecount)
         {
+            this.DropDownList1.Items.Clear();
             for (int i = 1; i <= pagecount; i++)
             {
                 this.DropDownList1.Items.Add(i.ToString());

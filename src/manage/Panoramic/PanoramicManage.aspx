@@ -18,7 +18,7 @@
                         <td><%# Eval("Addtime") %></td>
                         <td><a href="PanoramicShow.aspx?id=<%# Eval("id") %>" target="_blank">预览</a>
                             <a href="AddPanoramic.aspx?menu=edit&amp;id=<%# Eval("id") %>">修改</a>
-                            <a href="?menu=delete&amp;id=<%# Eval("id") %>" onclick="return confirm('确定删除?');">删除</a></td>
+                            <a href="?menu=delete&amp;id=<%# Eval("id") %>&amp;token=<%# admin.GetToken() %>" onclick="return confirm('确定删除?');">删除</a></td>
                     </tr>
                 </ItemTemplate>
             </asp:Repeater>

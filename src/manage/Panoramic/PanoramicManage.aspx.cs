@@ -18,7 +18,7 @@ public partial class manage_Panoramic_PanoramicManage : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         admin.CheckIsLogin();
-        if (Request.QueryString["menu"] != null && Request.QueryString["menu"] == "delete")
+        if (Request.QueryString["menu"] != null && Request.QueryString["menu"] == "delete" && Request.QueryString["token"] == admin.GetToken())
         {
             int groupid = DataConverter.CLng(Request.QueryString["id"]);
             pll.DeleteByGroupID(groupid);
@@ -49,13 +49,13 @@ public partial class manage_Panoramic_PanoramicManage : System.Web.UI.Page
             Cll.DefaultView.Sort = order;
             pds.DataSource = Cll.DefaultView;
             pds.AllowPaging = true;
-            if ((Request.QueryString["txtPage"] != null) && (Request.QueryString["txtPage"] != ""))
+            if (DataConverter.CLng(Request.QueryString["txtPage"]) > 0)
             {
-                pds.PageSize = System.Convert.ToInt32(Request.QueryString["txtPage"]);
+                pds.PageSize = DataConverter.CLng(Request.QueryString["txtPage"]);
             }
-            if ((Request.Form["txtPage"] != null) && (Request.Form["txtPage"] != ""))
+            if (DataConverter.CLng(Request.Form["txtPage"]) > 0)
             {
-                pds.PageSize = System.Convert.ToInt32(Request.Form["txtPage"]);
+                pds.PageSize = DataConverter.CLng(Request.Form["txtPage"]);
             }
 
 

@@ -25,7 +25,7 @@
             <asp:Repeater ID="Repeater1" runat="server">
                 <ItemTemplate>
                     <tr>
-                        <td><input type="checkbox" name="Item" value="<%# Eval("MusicName") %>||<%# Eval("MusicUrl") %>" /></td>
+                        <td><input type="checkbox" name="Item" value="<%# HttpUtility.HtmlAttributeEncode(Eval("MusicName") + "||" + Eval("MusicUrl")) %>" /></td>
                         <td><%# Eval("MusicName") %></td>
                         <td><%# Eval("MusicUrl") %></td>
                     </tr>

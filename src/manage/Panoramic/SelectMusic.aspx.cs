@@ -94,6 +94,6 @@ public partial class manage_Panoramic_SelectMusic : System.Web.UI.Page
         {
             rid = sid;
         }
-        this.Page.RegisterClientScriptBlock("script", "<script>GotoWirte('" + rid + "');</script>");
+        this.Page.RegisterClientScriptBlock("script", "<script>GotoWirte('" + HttpUtility.JavaScriptStringEncode(rid) + "');</script>");
     }
 }
