@@ -116,8 +116,7 @@ public partial class manage_Panoramic_AddPanoramic : System.Web.UI.Page
             }
         }
         panostr.AppendLine("</musiclist>");
-        string view = Request.Form["PanoramicViewList_View"];
-        string[] arrview = view == null ? new string[0] : Request.Form.GetValues("PanoramicViewList_View");
+        string[] arrview = Request.Form.GetValues("PanoramicViewList_View") ?? new string[0];
         for (int i = 0; i < arrview.Length; i++)
         {
             string scan = arrview[i];
