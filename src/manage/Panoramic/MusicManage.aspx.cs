@@ -33,17 +33,15 @@ public partial class manage_Panoramic_MusicManage : System.Web.UI.Page
     }
     public void Page_list(DataTable Cll, string order)
     {
-        int Currentpage;
-        int CurrentPage = 0;
+        int Currentpage = 0;
         if (Request.Form["DropDownList1"] != null)
         {
-            CurrentPage = Convert.ToInt32(Request.Form["DropDownList1"]);
+            Currentpage = Convert.ToInt32(Request.Form["DropDownList1"]);
         }
         else
         {
-            CurrentPage = Convert.ToInt32(Request.QueryString["CurrentPage"]);
+            Currentpage = Convert.ToInt32(Request.QueryString["CurrentPage"]);
         }
-        Currentpage = CurrentPage;
         if (Currentpage <= 0)
         {
             Currentpage = 1;

@@ -28,19 +28,17 @@ public partial class manage_Panoramic_PanoramicManage : System.Web.UI.Page
     }
     public void Page_list(DataTable Cll, string order)
     {
-        int endp;
-        int currentp = 0;
+        int currentpage = 0;
         if (Request.Form["DropDownList1"] != null)
         {
-            currentp = System.Convert.ToInt32(Request.Form["DropDownList1"]);
+            currentpage = Convert.ToInt32(Request.Form["DropDownList1"]);
         }
         else
         {
-            currentp = System.Convert.ToInt32(Request.QueryString["CurrentPage"]);
+            currentpage = Convert.ToInt32(Request.QueryString["CurrentPage"]);
         }
-        endp = currentp;
-        if (endp <= 0)
-        { endp = 1; }
+        if (currentpage <= 0)
+        { currentpage = 1; }
 
         if (Cll != null)
         {
@@ -59,15 +57,15 @@ public partial class manage_Panoramic_PanoramicManage : System.Web.UI.Page
             }
 
 
-            pds.CurrentPageIndex = endp - 1;
+            pds.CurrentPageIndex = currentpage - 1;
             this.Repeater1.DataSource = pds;
             this.Repeater1.DataBind();
             this.Allnum.Text = Cll.DefaultView.Count.ToString();
             int pagecount = pds.PageCount;
-            int pp = endp - 1; int np = endp + 1; int Down = pagecount;
-            if (pagecount <= endp)
+            int prepage = currentpage - 1; int nextpage = currentpage + 1; int endpage = pagecount;
+            if (pagecount <= currentpage)
             {
-                np = pagecount;
+                nextpage = pagecount;
                 this.Downpage.Enabled = false;
             }
             else
@@ -75,9 +73,9 @@ public partial class manage_Panoramic_PanoramicManage : System.Web.UI.Page
                 this.Downpage.Enabled = true;
 
             }
-            if (pp <= 0)
+            if (prepage <= 0)
             {
-                pp = 0;
+                prepage = 0;
                 this.Nextpage.Enabled = false;
             }
             else
@@ -85,10 +83,10 @@ public partial class manage_Panoramic_PanoramicManage : System.Web.UI.Page
                 this.Nextpage.Enabled = true;
             }
             this.Toppage.Text = "<a href=?Currentpage=0&txtPage=" + pds.PageSize + ">首页</a>";
-            this.Nextpage.Text = "<a href=?Currentpage=" + pp.ToString() + "&txtPage=" + pds.PageSize + ">上一页</a>";
-            this.Downpage.Text = "<a href=?Currentpage=" + np + "&txtPage=" + pds.PageSize + ">下一页</a>";
-            this.Endpage.Text = "<a href=?Currentpage=" + Down + "&txtPage=" + pds.PageSize + ">尾页</a>";
-            this.Nowpage.Text = endp.ToString();
+            this.Nextpage.Text = "<a href=?Currentpage=" + prepage.ToString() + "&txtPage=" + pds.PageSize + ">上一页</a>";
+            this.Downpage.Text = "<a href=?Currentpage=" + nextpage + "&txtPage=" + pds.PageSize + ">下一页</a>";
+            this.Endpage.Text = "<a href=?Currentpage=" + endpage + "&txtPage=" + pds.PageSize + ">尾页</a>";
+            this.Nowpage.Text = currentpage.ToString();
             this.PageSize.Text = pagecount.ToString();
             txtPage.Text = pds.PageSize.ToString();
             this.DropDownList1.Items.Clear();
