@@ -28,7 +28,7 @@ public partial class manage_Panoramic_AddMusic : System.Web.UI.Page
                     M_DMusic modle = dll.GetSelect(id);
                     musicname.Text = modle.MusicName;    
                     musicurl.Text = modle.MusicUrl;
-                    IsTrue.Checked = (modle.IsTrue == 1 ? true : false);
+                    IsTrue.Checked = modle.IsTrue == 1;
                     HiddenField hid = new HiddenField();
                     hid.ID = "mid";
                     hid.Value = modle.id.ToString();

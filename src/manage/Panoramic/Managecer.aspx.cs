@@ -90,13 +90,13 @@ public partial class manage_Panoramic_Managecer : System.Web.UI.Page
                 string[] filetxttolist = filetxt.Split('|');
                 M_PanoramicCer cer = new M_PanoramicCer();
                 cer.id = id;
-                cer.domain = filetxttolist[0].ToString();
+                cer.domain = filetxttolist[0];
                 cer.exp = DataConverter.CDate(filetxttolist[1]);
-                cer.start = filetxttolist[2].ToString();
+                cer.start = filetxttolist[2];
                 cer.filename = file;
                 if (keyworldtxt != "")
                 {
-                    if (filetxttolist[0].ToString().IndexOf(keyworldtxt) > -1)
+                    if (filetxttolist[0].IndexOf(keyworldtxt) > -1)
                     {
                         tx.Add(cer);
                     }

@@ -19,7 +19,7 @@ public partial class manage_Panoramic_PanoramicShow : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         StringBuilder show3dstr = new StringBuilder();
-        Literal1.Text = "" + SiteConfig.SiteInfo.SiteUrl;
+        Literal1.Text = SiteConfig.SiteInfo.SiteUrl;
         int id = DataConverter.CLng(Request.QueryString["id"]);
         M_DPanoramic model = dpll.GetSelect(id);
         if (model.id > 0)

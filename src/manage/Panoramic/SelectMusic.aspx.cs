@@ -86,12 +86,7 @@ public partial class manage_Panoramic_SelectMusic : System.Web.UI.Page
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
-        string sid = Request.Form["Item"];
-        string rid = "";
-        if (sid != "")
-        {
-            rid = sid;
-        }
+        string rid = Request.Form["Item"];
         this.Page.RegisterClientScriptBlock("script", "<script>GotoWirte('" + HttpUtility.JavaScriptStringEncode(rid) + "');</script>");
     }
 }
