@@ -43,15 +43,14 @@ public partial class manage_Panoramic_AddPanoramic : System.Web.UI.Page
                 }
                 if (addxml.IndexOf("<Panoramic_option>") > -1)
                 {
-                    string[] attribarriary2 = addxml.Split(new string[] { "<Panoramic_option>" }, StringSplitOptions.None);
-                    for (int j = 1; j < attribarriary2.Length; j++)
+                    string[] arroption = addxml.Split(new string[] { "<Panoramic_option>" }, StringSplitOptions.None);
+                    for (int j = 1; j < arroption.Length; j++)
                     {
-                        string str2 = attribarriary2[j];
-                        string[] attribarriary1 = str2.Split(new string[] { "</Panoramic_option>" }, StringSplitOptions.None);
-                        string data = attribarriary1[0];
-                        string[] attribarriary3 = data.Split(new string[] { "<ScanName>" }, StringSplitOptions.None);
-                        string[] attribarriary4 = attribarriary3[1].Split(new string[] { "</ScanName>" }, StringSplitOptions.None);
-                        ListItem item = new ListItem(HttpUtility.HtmlDecode(attribarriary4[0]), data);
+                        string[] arroptiondata = arroption[j].Split(new string[] { "</Panoramic_option>" }, StringSplitOptions.None);
+                        string data = arroptiondata[0];
+                        string[] arrscan = data.Split(new string[] { "<ScanName>" }, StringSplitOptions.None);
+                        string[] arrscanname = arrscan[1].Split(new string[] { "</ScanName>" }, StringSplitOptions.None);
+                        ListItem item = new ListItem(HttpUtility.HtmlDecode(arrscanname[0]), data);
                         item.Selected = true;
                         PanoramicViewList_View.Items.Add(item);
                     }
